@@ -1,4 +1,5 @@
 using System.Windows;
+using Syvalin.Word.Models;
 
 namespace Syvalin.Word
 {
@@ -7,5 +8,13 @@ namespace Syvalin.Word
     /// </summary>
     public partial class App : Application
     {
+        /// <summary>
+        /// The settings are saved back to their file when the program exits.
+        /// </summary>
+        protected override void OnExit(ExitEventArgs e)
+        {
+            SettingsModel.Default.Save();
+            base.OnExit(e);
+        }
     }
 }

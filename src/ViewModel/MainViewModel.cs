@@ -218,6 +218,15 @@ namespace Syvalin.Word.ViewModel
             // 2, and 2 ^ 2 gives Normal again.
             MaxmizeCommand = new RelayCommand(() => _mWindow.WindowState ^= WindowState.Maximized);
             ClosemizeCommand = new RelayCommand(() => _mWindow.Close()); 
+            // The margin, resize border and corners are 0 while the window is maximized.
+            _mWindow.StateChanged += (sender, e) =>
+            {
+                RaisePropertyChanged(nameof(OuterMarginSize));
+                RaisePropertyChanged(nameof(OuterMarginSizeThickness));
+                RaisePropertyChanged(nameof(ResizeBorderThicKness));
+                RaisePropertyChanged(nameof(WindowRadius));
+                RaisePropertyChanged(nameof(WindowCornerRadius));
+            };
 
         }
     }

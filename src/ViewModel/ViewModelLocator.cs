@@ -1,5 +1,8 @@
+using System.Windows;
 using CommonServiceLocator;
 using GalaSoft.MvvmLight.Ioc;
+using GalaSoft.MvvmLight.Views;
+using Syvalin.Word.View;
 
 namespace Syvalin.Word.ViewModel
 {
@@ -20,6 +23,11 @@ namespace Syvalin.Word.ViewModel
             // Must run before any ServiceLocator.Current call, including the navigation calls in
             // the view model base.
             ServiceLocator.SetLocatorProvider(() => SimpleIoc.Default);
+
+            // WPF makes the first window the main window while it is being built, before its
+            // DataContext binding asks for Main.
+            SimpleIoc.Default.Register<Window>(() => Application.Current.MainWindow);
+            SimpleIoc.Default.Register<INavigationService, NavigationService>();
 
             // SimpleIoc builds MainViewModel on the first GetInstance and returns that same
             // instance afterwards.
