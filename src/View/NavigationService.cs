@@ -21,7 +21,11 @@ namespace Syvalin.Word.View
         /// </summary>
         public string CurrentPageKey
         {
-            get { return MainFrame.Content != null && _pageKeys.TryGetValue(MainFrame.Content, out var key) ? key : null; }
+            get
+            {
+                var page = MainFrame.Content;
+                return page != null && _pageKeys.TryGetValue(page, out var key) ? key : null;
+            }
         }
 
         public void GoBack()
