@@ -63,11 +63,11 @@ namespace Syvalin.Word.ViewModel
                 _mResizeBorder = value;
 
                 // Fire off events for all properties that are affected by this value
-                RaisePropertyChanged(nameof(ResizeBorderThicKness));
+                RaisePropertyChanged(nameof(ResizeBorderThickness));
                 RaisePropertyChanged(nameof(InnerContentPadding));
                 // The title row height includes ResizeBorder, so it has to be refreshed when the
                 // border changes.
-                RaisePropertyChanged(nameof(TitleHegihrGridLength));
+                RaisePropertyChanged(nameof(TitleHeightGridLength));
                 RaisePropertyChanged(nameof(ResizeBorder));
             }
 
@@ -75,7 +75,7 @@ namespace Syvalin.Word.ViewModel
         /// <summary>
         /// The size of the resize border around the window, taking into account the outer margin
         /// </summary>
-        public Thickness ResizeBorderThicKness
+        public Thickness ResizeBorderThickness
         {
             // The resize area covers both the border and the outer margin: 0 + 5 = 5 when not
             // maximized, and 0 + 0 = 0 when maximized.
@@ -102,7 +102,7 @@ namespace Syvalin.Word.ViewModel
                 if (_mOuterMarginSize == value) return;
                 _mOuterMarginSize = value;
                 // Fire off events for all properties that are affected by this value
-                RaisePropertyChanged(nameof(ResizeBorderThicKness));
+                RaisePropertyChanged(nameof(ResizeBorderThickness));
                 // InnerContentPadding is not raised here because it does not depend on the outer
                 // margin.
                 RaisePropertyChanged(nameof(OuterMarginSizeThickness));
@@ -150,14 +150,14 @@ namespace Syvalin.Word.ViewModel
                 if (_mTitleHeight == value) return;
                 _mTitleHeight = value;
                 // With the defaults, the title row is 32 + 0 = 32.
-                RaisePropertyChanged(nameof(TitleHegihrGridLength));
+                RaisePropertyChanged(nameof(TitleHeightGridLength));
                 RaisePropertyChanged(nameof(TitleHeight));
             }
         }
         /// <summary>
         /// The height of the title bar / caption of the window
         /// </summary>
-        public GridLength TitleHegihrGridLength => new GridLength(TitleHeight + ResizeBorder);
+        public GridLength TitleHeightGridLength => new GridLength(TitleHeight + ResizeBorder);
 
         #endregion
         #region Commands
@@ -223,7 +223,7 @@ namespace Syvalin.Word.ViewModel
             {
                 RaisePropertyChanged(nameof(OuterMarginSize));
                 RaisePropertyChanged(nameof(OuterMarginSizeThickness));
-                RaisePropertyChanged(nameof(ResizeBorderThicKness));
+                RaisePropertyChanged(nameof(ResizeBorderThickness));
                 RaisePropertyChanged(nameof(WindowRadius));
                 RaisePropertyChanged(nameof(WindowCornerRadius));
             };
