@@ -44,7 +44,7 @@ namespace Syvalin.Word.ViewModel
         /// </summary>
         private ICommand _mMenumizeCommand;
         private ICommand _mMinimizeCommand;
-        private ICommand _mMaxmizeCommand;
+        private ICommand _mMaximizeCommand;
         private ICommand _mClosemizeCommand;
 
         #endregion
@@ -184,14 +184,14 @@ namespace Syvalin.Word.ViewModel
                     RaisePropertyChanged(nameof(MinimizeCommand));
                 }
             }
-            public ICommand MaxmizeCommand
+            public ICommand MaximizeCommand
             {
-                get { return _mMaxmizeCommand; }
+                get { return _mMaximizeCommand; }
                 set
                 {
-                    if (Equals(_mMaxmizeCommand, value)) return;
-                    _mMaxmizeCommand = value;
-                    RaisePropertyChanged(nameof(MaxmizeCommand));
+                    if (Equals(_mMaximizeCommand, value)) return;
+                    _mMaximizeCommand = value;
+                    RaisePropertyChanged(nameof(MaximizeCommand));
                 }
             }
             public ICommand ClosemizeCommand
@@ -216,7 +216,7 @@ namespace Syvalin.Word.ViewModel
             MinimizeCommand = new RelayCommand(() => _mWindow.WindowState = WindowState.Minimized);
             // XOR with Maximized toggles between the two states: Normal (0) ^ Maximized (2) gives
             // 2, and 2 ^ 2 gives Normal again.
-            MaxmizeCommand = new RelayCommand(() => _mWindow.WindowState ^= WindowState.Maximized);
+            MaximizeCommand = new RelayCommand(() => _mWindow.WindowState ^= WindowState.Maximized);
             ClosemizeCommand = new RelayCommand(() => _mWindow.Close()); 
             // The margin, resize border and corners are 0 while the window is maximized.
             _mWindow.StateChanged += (sender, e) =>
